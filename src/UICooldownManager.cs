@@ -39,6 +39,10 @@ public class UICooldownManager : MonoBehaviour, IObserver
                     break;
 
             }
+        foreach(Subject subject in FindObjectsOfType<Subject>())
+        {
+            subject.AddObserver(this);
+        }
     }
 
     private void Update() 

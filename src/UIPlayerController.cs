@@ -12,6 +12,10 @@ public class UIPlayerController : MonoBehaviour, IObserver
     void Start()
     {
         spriteRenderer = GetComponent<SpriteRenderer>();
+        foreach(Subject subject in FindObjectsOfType<Subject>())
+        {
+            subject.AddObserver(this);
+        }
     }
 
     // Update is called once per frame
