@@ -29,7 +29,7 @@ public static class Example
         holder.transform.parent = player.transform;
         holder.AddComponent<placeHolderScript>();
         holder.AddComponent<SpriteRenderer>().sprite = plant1;
-        holder.AddComponent<CircleCollider2D>().isTrigger = true;
+        holder.AddComponent<CircleCollider2D>();
         Inspect(holder.AddComponent<UIPlayerController>(), ("plant1", plant1), ("plant2", plant2), ("redCustom", new Color(1, 0.3f, 0.3f, 1)));
         background.AddComponent<SpriteRenderer>();
         background.AddComponent<UIBackGround>();

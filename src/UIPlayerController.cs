@@ -24,15 +24,17 @@ public class UIPlayerController : MonoBehaviour, IObserver
         
     }
     /// <summary>
-    /// Only notPlaceable changes the color; the plant events swap the sprite and leave any earlier
-    /// tint in place. Any other event type is ignored.
+    /// notPlaceable tints the placeholder; the plant events swap the sprite and restore the
+    /// color. Any other event type is ignored.
     /// </summary>
     public void onNotify(MyEvent _event)
     {
         if (_event.myType == MyEvent.EventType.plant1Selected) {
             spriteRenderer.sprite = plant1;
+            spriteRenderer.color = Color.white;
         } else if(_event.myType == MyEvent.EventType.plant2Selected) {
             spriteRenderer.sprite = plant2;
+            spriteRenderer.color = Color.white;
         } else if (_event.myType == MyEvent.EventType.notPlaceable) {
             spriteRenderer.color = redCustom;
         }

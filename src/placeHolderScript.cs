@@ -47,9 +47,11 @@ public class placeHolderScript : Subject
                 myPlayerController.CanSpawn = false;
                 break;
             case LevelManager.plantTypes.plant1:
+                Notify(new MyEvent(this, MyEvent.EventType.plant1Selected));
                 myPlayerController.CanSpawn = true;
                 break;
             case LevelManager.plantTypes.plant2:
+                Notify(new MyEvent(this, MyEvent.EventType.plant2Selected));
                 myPlayerController.CanSpawn = true;
                 break;
         }

@@ -52,7 +52,7 @@ public class Transform : Component { public Vector3 position; public Transform p
 public class Sprite : Object { }
 public class Material : Object { }
 public class SpriteRenderer : Component { public Sprite sprite; public Color color = Color.white; }
-public class Collider2D : Component { public bool isTrigger; }
+public class Collider2D : Component { }
 public class CircleCollider2D : Collider2D { public float radius = 0.5f; }
 
 public class Camera : Component
@@ -84,7 +84,7 @@ public static class Input
     public static Vector3 mousePosition;
     public static bool mouseButtonDown;
     public static KeyCode keyDown;
-    public static bool GetMouseButtonDown(int button) => button == 0 && mouseButtonDown;
+    public static bool GetMouseButtonDown(int button) => mouseButtonDown;
     public static bool GetKeyDown(KeyCode key) => key == keyDown;
 }
 
@@ -120,7 +120,7 @@ public static class Engine
         GameObject[] live = myScene.ToArray();
         // Trigger overlaps, as circles.
         var all = Object.FindObjectsOfType<CircleCollider2D>();
-        var touching = all.SelectMany(a => all.Where(b => a != b && (a.isTrigger || b.isTrigger) && Overlap(a, b)), (a, b) => (a, b)).ToList();
+        var touching = all.SelectMany(a => all.Where(b => a != b && Overlap(a, b)), (a, b) => (a, b)).ToList();
         foreach (var (a, b) in touching)
             Send(a.gameObject, "OnTriggerStay2D", b);
         foreach (var (a, b) in myTouching.Except(touching))

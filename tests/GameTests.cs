@@ -40,7 +40,7 @@ public class GameTests
     {
         string[] screens = Play("move 2 3", "click", "r", "click", "move 4 3", "click");
         Assert.Matches("^plants 1 .* placeholder plant2 red at 2 3", screens[4]);
-        Assert.Matches("^plants 2 .* placeholder plant2 red at 4 3", screens[6]);
+        Assert.Matches("^plants 2 .* placeholder plant2 white at 4 3", screens[6]);
     }
 
     [Fact]
