@@ -30,7 +30,7 @@ public class placeHolderScript : Subject
     {
         mousePosition = Input.mousePosition;
         worldPoint = Camera.main.ScreenToWorldPoint(mousePosition);
-        transform.position = new Vector2(worldPoint.x, worldPoint.y);
+        transform.position = worldPoint;
     }
 
     /* The Trigger2D will trigger if the gameObject is touching another collider2D gameObject in the scene,
@@ -69,8 +69,7 @@ public class placeHolderScript : Subject
     {
         if(collision.tag == "Plant")
         {
-            LevelManager.plantTypes force = myPlayerController.SelectedType;
-            ManageBehaviour(force);
+            ManageBehaviour(myPlayerController.SelectedType);
         }
     }
 }
