@@ -15,9 +15,9 @@ public class UIBackGround : MonoBehaviour
         UpdateBackGroundAlpha();
     }
     private void UpdateBackGroundAlpha() {
-        float alpha = LevelManager.Instance.OxygenProgress;
+        float progress = LevelManager.Instance.OxygenProgress;
         Color color = spriteRenderer.color;
         // Progress is divided by 100 for alpha, so 50 gives 0.5. The RGB values are kept.
-        spriteRenderer.color = new Color(color.r,color.g,color.b,alpha / 100);
+        spriteRenderer.color = new Color(color.r,color.g,color.b,progress / 100);
     }
 }
