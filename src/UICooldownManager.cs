@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 
-/*This class manage the behaviour of Cooldown, manage the Observer Events and inherit from the interface IOsserver */
+/*This class manage the behaviour of Cooldown, manage the Observer Events and inherit from the interface IObserver */
 public class UICooldownManager : MonoBehaviour, IObserver
 {
     [SerializeField] private LevelManager.plantTypes myType = LevelManager.plantTypes.plant1;
